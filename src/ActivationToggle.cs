@@ -1,0 +1,15 @@
+using UnityEngine;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+[System.Serializable]
+public class ActivationToggle : MonoBehaviour{
+	/// <summary>
+	/// Flips the current state; nothing happens while the Activating Object is locked.
+	/// </summary>
+	public void OnClick(){
+		UnityRuntimeServices.Invoke(this.GetComponent("Activating Object"), "setActivated", new object[] {!RuntimeServices.ToBool(RuntimeServices.Invoke(this.GetComponent("Activating Object"), "isActivated", new object[0]))}, typeof(MonoBehaviour));
+	}
+	
+	public void Main (){}
+	}
