@@ -16,7 +16,7 @@ public class ActivationColorizer : MonoBehaviour{
 	// Use this for initialization
 	public virtual void Start(){
 		// Set the button color when the level starts
-		if(Boo.Lang.Runtime.RuntimeServices.ToBool((object)(RuntimeServices.Invoke((object)GetComponent("Activating Object"), "isActivated", new object[0])))){
+		if(Boo.Lang.Runtime.RuntimeServices.ToBool((object)(RuntimeServices.Invoke((object)GetComponent("Activatable"), "isActivated", new object[0])))){
 			renderer.material.SetColor("_Color", m_colorOn);
 		}else{
 			renderer.material.SetColor("_Color", m_colorOff);
@@ -24,8 +24,8 @@ public class ActivationColorizer : MonoBehaviour{
 	}
 	
 	public virtual void OnActivated(){
-		// OnActivated and OnDeactivated only repaint; the state itself is kept by the "Activating
-		// Object" component.
+		// OnActivated and OnDeactivated only repaint; the state itself is kept by the Activatable
+		// component.
 		renderer.material.SetColor("_Color", m_colorOn);
 	}
 	

@@ -5,10 +5,10 @@ using UnityScript.Lang;
 [System.Serializable]
 public class ActivationToggle : MonoBehaviour{
 	/// <summary>
-	/// Flips the current state; nothing happens while the Activating Object is locked.
+	/// Flips the current state; nothing happens while the Activatable is locked.
 	/// </summary>
 	public void OnClick(){
-		UnityRuntimeServices.Invoke(this.GetComponent("Activating Object"), "setActivated", new object[] {!RuntimeServices.ToBool(RuntimeServices.Invoke(this.GetComponent("Activating Object"), "isActivated", new object[0]))}, typeof(MonoBehaviour));
+		UnityRuntimeServices.Invoke(this.GetComponent("Activatable"), "setActivated", new object[] {!RuntimeServices.ToBool(RuntimeServices.Invoke(this.GetComponent("Activatable"), "isActivated", new object[0]))}, typeof(MonoBehaviour));
 	}
 	
 	public void Main (){}

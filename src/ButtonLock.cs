@@ -9,15 +9,15 @@ public class ButtonLock : MonoBehaviour{
 	/// Activating this unlocks butt so it can be pressed.
 	/// </summary>
 	public void OnActivated(){
-		UnityRuntimeServices.Invoke(butt.GetComponent("Activating Object"), "setLocked", new object[] {false}, typeof(MonoBehaviour));
+		UnityRuntimeServices.Invoke(butt.GetComponent("Activatable"), "setLocked", new object[] {false}, typeof(MonoBehaviour));
 	}
 	
 	/// <summary>
 	/// Deactivating must happen before relocking, since setActivated does nothing while locked.
 	/// </summary>
 	public void OnDeactivated (){
-		UnityRuntimeServices.Invoke(butt.GetComponent("Activating Object"), "setActivated", new object[] {false}, typeof(MonoBehaviour));
-		UnityRuntimeServices.Invoke(butt.GetComponent("Activating Object"), "setLocked", new object[] {true}, typeof(MonoBehaviour));
+		UnityRuntimeServices.Invoke(butt.GetComponent("Activatable"), "setActivated", new object[] {false}, typeof(MonoBehaviour));
+		UnityRuntimeServices.Invoke(butt.GetComponent("Activatable"), "setLocked", new object[] {true}, typeof(MonoBehaviour));
 	}
 	
 	public void Main (){

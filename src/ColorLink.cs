@@ -13,7 +13,7 @@ public class ColorLink : MonoBehaviour{
 	/// The starting colour follows this wire's own activated flag, not its power source.
 	/// </summary>
 	public void Start (){
-		if (RuntimeServices.ToBool(RuntimeServices.Invoke(GetComponent("Activating Object"), "isActivated", new object[0]))) {renderer.material.SetColor("_Color", m_colorOn);}
+		if (RuntimeServices.ToBool(RuntimeServices.Invoke(GetComponent("Activatable"), "isActivated", new object[0]))) {renderer.material.SetColor("_Color", m_colorOn);}
 		else{renderer.material.SetColor("_Color", m_colorOff);}
 	}
 	
@@ -22,7 +22,7 @@ public class ColorLink : MonoBehaviour{
 		link.Recolor();
 	}
 	public void OnDeactivated (){
-		UnityRuntimeServices.Invoke(m_nextWire.GetComponent("Activating Object"), "setActivated", new object[] {false}, typeof(MonoBehaviour));
+		UnityRuntimeServices.Invoke(m_nextWire.GetComponent("Activatable"), "setActivated", new object[] {false}, typeof(MonoBehaviour));
 		}
 	
 	/// <summary>
@@ -30,21 +30,21 @@ public class ColorLink : MonoBehaviour{
 	/// is switched off.
 	/// </summary>
 	public void Recolor (){
-		if (RuntimeServices.ToBool(RuntimeServices.Invoke(m_powerSource.GetComponent("Activating Object"), "isActivated", new object[0]))) {
+		if (RuntimeServices.ToBool(RuntimeServices.Invoke(m_powerSource.GetComponent("Activatable"), "isActivated", new object[0]))) {
 			renderer.material.SetColor("_Color", m_colorOn);
 			// This first call is immediately followed by the own-state check below, which can
 			// switch the next wire back off within the same frame.
-			UnityRuntimeServices.Invoke(m_nextWire.GetComponent("Activating Object"), "setActivated", new object[] {true}, typeof(MonoBehaviour));
-			if (RuntimeServices.ToBool(RuntimeServices.Invoke(GetComponent("Activating Object"), "isActivated", new object[0]))){
-				UnityRuntimeServices.Invoke(m_nextWire.GetComponent("Activating Object"), "setActivated", new object[] {true}, typeof(MonoBehaviour));
+			UnityRuntimeServices.Invoke(m_nextWire.GetComponent("Activatable"), "setActivated", new object[] {true}, typeof(MonoBehaviour));
+			if (RuntimeServices.ToBool(RuntimeServices.Invoke(GetComponent("Activatable"), "isActivated", new object[0]))){
+				UnityRuntimeServices.Invoke(m_nextWire.GetComponent("Activatable"), "setActivated", new object[] {true}, typeof(MonoBehaviour));
 			}
 			else{
-				UnityRuntimeServices.Invoke(m_nextWire.GetComponent("Activating Object"), "setActivated", new object[] {false}, typeof(MonoBehaviour));
+				UnityRuntimeServices.Invoke(m_nextWire.GetComponent("Activatable"), "setActivated", new object[] {false}, typeof(MonoBehaviour));
 			}
 		}
 		else{
 			renderer.material.SetColor("_Color", m_colorOff);
-			UnityRuntimeServices.Invoke(m_nextWire.GetComponent("Activating Object"), "setActivated", new object[] {false}, typeof(MonoBehaviour));
+			UnityRuntimeServices.Invoke(m_nextWire.GetComponent("Activatable"), "setActivated", new object[] {false}, typeof(MonoBehaviour));
 		}
 	}
 	

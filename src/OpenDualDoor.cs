@@ -24,11 +24,11 @@ public class OpenDualDoor : MonoBehaviour{
 	/// The switch is locked so further presses can't start a second swing while this one runs.
 	/// </summary>
 	public void OnActivated (){
-		UnityRuntimeServices.Invoke(GetComponent("Activating Object"), "setLocked", new object[] {true}, typeof(MonoBehaviour));
+		UnityRuntimeServices.Invoke(GetComponent("Activatable"), "setLocked", new object[] {true}, typeof(MonoBehaviour));
 		StartCoroutine("openDoor");
 		}
 	public void OnDeactivated (){
-		UnityRuntimeServices.Invoke(GetComponent("Activating Object"), "setLocked", new object[] {true}, typeof(MonoBehaviour));
+		UnityRuntimeServices.Invoke(GetComponent("Activatable"), "setLocked", new object[] {true}, typeof(MonoBehaviour));
 		StartCoroutine("openDoor");
 		}
 		
@@ -59,7 +59,7 @@ public class OpenDualDoor : MonoBehaviour{
 			}
 		
 		// Unlocked only once the swing has finished, so it can be used again.
-		UnityRuntimeServices.Invoke(GetComponent("Activating Object"), "setLocked", new object[] {false}, typeof(MonoBehaviour));
+		UnityRuntimeServices.Invoke(GetComponent("Activatable"), "setLocked", new object[] {false}, typeof(MonoBehaviour));
 		}
 	
 	public void Main (){}

@@ -22,14 +22,14 @@ public class OpenDualDoorCustom : MonoBehaviour{
 	/// moves.
 	/// </summary>
 	public void OnActivated (){
-		if (RuntimeServices.ToBool(RuntimeServices.Invoke(splice.GetComponent("Activating Object"), "isActivated", new object[0]))) {
-			UnityRuntimeServices.Invoke(GetComponent("Activating Object"), "setLocked", new object[] {true}, typeof(MonoBehaviour));
+		if (RuntimeServices.ToBool(RuntimeServices.Invoke(splice.GetComponent("Activatable"), "isActivated", new object[0]))) {
+			UnityRuntimeServices.Invoke(GetComponent("Activatable"), "setLocked", new object[] {true}, typeof(MonoBehaviour));
 			StartCoroutine("openDoor");
 		}
 		}
 	public void OnDeactivated (){
-		if (RuntimeServices.ToBool(RuntimeServices.Invoke(splice.GetComponent("Activating Object"), "isActivated", new object[0]))) {
-			UnityRuntimeServices.Invoke(GetComponent("Activating Object"), "setLocked", new object[] {true}, typeof(MonoBehaviour));
+		if (RuntimeServices.ToBool(RuntimeServices.Invoke(splice.GetComponent("Activatable"), "isActivated", new object[0]))) {
+			UnityRuntimeServices.Invoke(GetComponent("Activatable"), "setLocked", new object[] {true}, typeof(MonoBehaviour));
 			StartCoroutine("openDoor");
 			}
 		}
@@ -59,7 +59,7 @@ public class OpenDualDoorCustom : MonoBehaviour{
 			open = true;
 			}
 		// Unlocking here is what allows the next toggle.
-		UnityRuntimeServices.Invoke(GetComponent("Activating Object"), "setLocked", new object[] {false}, typeof(MonoBehaviour));
+		UnityRuntimeServices.Invoke(GetComponent("Activatable"), "setLocked", new object[] {false}, typeof(MonoBehaviour));
 		}
 	
 	public void Main (){}

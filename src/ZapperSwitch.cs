@@ -15,28 +15,28 @@ public class ZapperSwitch : MonoBehaviour{
 	/// once m_enabled goes false.
 	/// </summary>
 	public void OnActivated (){
-		RuntimeServices.SetProperty(m_zapper.GetComponent("Shocking Script"), "m_enabled", true);
-		UnityRuntimeServices.Invoke(m_zapper.GetComponent("Shocking Script"), "Start", new object[0], typeof(MonoBehaviour));
+		RuntimeServices.SetProperty(m_zapper.GetComponent("ShockingEffect"), "m_enabled", true);
+		UnityRuntimeServices.Invoke(m_zapper.GetComponent("ShockingEffect"), "Start", new object[0], typeof(MonoBehaviour));
 		
 		// Each joint only reacts if it isn't locked and its state actually changes, since
 		// setActivated ignores repeats.
-		UnityRuntimeServices.Invoke(m_firstJoint.GetComponent("Activating Object"), "setActivated", new object[] {true}, typeof(MonoBehaviour));
-		UnityRuntimeServices.Invoke(m_secondJoint.GetComponent("Activating Object"), "setActivated", new object[] {true}, typeof(MonoBehaviour));
-		UnityRuntimeServices.Invoke(m_thirdJoint.GetComponent("Activating Object"), "setActivated", new object[] {true}, typeof(MonoBehaviour));
+		UnityRuntimeServices.Invoke(m_firstJoint.GetComponent("Activatable"), "setActivated", new object[] {true}, typeof(MonoBehaviour));
+		UnityRuntimeServices.Invoke(m_secondJoint.GetComponent("Activatable"), "setActivated", new object[] {true}, typeof(MonoBehaviour));
+		UnityRuntimeServices.Invoke(m_thirdJoint.GetComponent("Activatable"), "setActivated", new object[] {true}, typeof(MonoBehaviour));
 		// Recolor runs last so that it reads the power state after the joints have been switched.
-		UnityRuntimeServices.Invoke(m_splice.GetComponent("Splice Color Switch"), "Recolor", new object[0], typeof(MonoBehaviour));
+		UnityRuntimeServices.Invoke(m_splice.GetComponent("ColorLink"), "Recolor", new object[0], typeof(MonoBehaviour));
 	}
 	
 	/// <summary>
 	/// The zapper isn't restarted here; clearing m_enabled lets its running loop end by itself.
 	/// </summary>
 	public void OnDeactivated (){
-		RuntimeServices.SetProperty(m_zapper.GetComponent("Shocking Script"), "m_enabled", false);
+		RuntimeServices.SetProperty(m_zapper.GetComponent("ShockingEffect"), "m_enabled", false);
 		
-		UnityRuntimeServices.Invoke(m_firstJoint.GetComponent("Activating Object"), "setActivated", new object[] {false}, typeof(MonoBehaviour));
-		UnityRuntimeServices.Invoke(m_secondJoint.GetComponent("Activating Object"), "setActivated", new object[] {false}, typeof(MonoBehaviour));
-		UnityRuntimeServices.Invoke(m_thirdJoint.GetComponent("Activating Object"), "setActivated", new object[] {false}, typeof(MonoBehaviour));
-		UnityRuntimeServices.Invoke(m_splice.GetComponent("Splice Color Switch"), "Recolor", new object[0], typeof(MonoBehaviour));
+		UnityRuntimeServices.Invoke(m_firstJoint.GetComponent("Activatable"), "setActivated", new object[] {false}, typeof(MonoBehaviour));
+		UnityRuntimeServices.Invoke(m_secondJoint.GetComponent("Activatable"), "setActivated", new object[] {false}, typeof(MonoBehaviour));
+		UnityRuntimeServices.Invoke(m_thirdJoint.GetComponent("Activatable"), "setActivated", new object[] {false}, typeof(MonoBehaviour));
+		UnityRuntimeServices.Invoke(m_splice.GetComponent("ColorLink"), "Recolor", new object[0], typeof(MonoBehaviour));
 	}
 	
 	public void Main (){}
