@@ -12,8 +12,14 @@ public static class Program {
 	public static void Main(){
 		Start();
 		string line;
-		while ((line = Console.ReadLine()) != null)
-			Do(line, Console.Out);
+		while ((line = Console.ReadLine()) != null) {
+			try {
+				Do(line, Console.Out);
+			}
+			catch (FormatException) {
+				Console.WriteLine("not understood: " + line);
+			}
+		}
 	}
 
 	public static void Start(){
