@@ -8,7 +8,7 @@ namespace UnityEngine {
 	// The host's side of the engine: it lists the levels and runs the frames.
 	public static class Engine {
 		public static List<(string name, Action build)> levels = new List<(string name, Action build)>();
-		public static int loaded = -1;
+		internal static int loaded = -1;
 		internal static int pending = -1;
 		static int frame;
 		static int levelFrame;
