@@ -22,6 +22,7 @@ public class ColorLink : MonoBehaviour{
 		link.Recolor();
 	}
 	public void OnDeactivated (){
+		Recolor();
 		UnityRuntimeServices.Invoke(m_nextWire.GetComponent("Activatable"), "setActivated", new object[] {false}, typeof(MonoBehaviour));
 		}
 	

@@ -223,6 +223,24 @@ public class PowerTests : Play {
 		Assert.Equal(4.3f, Find("Zap Light").position.z);
 		Assert.False(On("Wire"));
 	}
+
+	[Fact]
+	public void AWireTurnedOffByItsPowerSourceTurnsRed(){
+		InLevel1();
+		var wire = new GameObject("Second Wire");
+		wire.AddComponent<Activatable>();
+		wire.AddComponent<Renderer>();
+		var link = wire.AddComponent<ColorLink>();
+		link.m_powerSource = Find("Splice");
+		link.m_nextWire = Find("Wire");
+		GameObject.Find("Splice").GetComponent<ColorLink>().m_nextWire = link;
+		Click("Lock Button");
+		Click("Zap Switch");
+		Click("Splice");
+		Assert.Equal(Color.green, Colour("Second Wire"));
+		Click("Splice");
+		Assert.Equal(Color.red, Colour("Second Wire"));
+	}
 }
 
 public class TimerTests : Play {
