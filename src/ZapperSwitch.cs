@@ -12,10 +12,11 @@ public class ZapperSwitch : MonoBehaviour{
 	
 	/// <summary>
 	/// The zapper is re-enabled and Start called again, because its Shocker loop exits for good
-	/// once m_enabled goes false.
+	/// once m_enabled goes false; a loop still in its wait is stopped first, so only one flickers.
 	/// </summary>
 	public void OnActivated (){
 		RuntimeServices.SetProperty(m_zapper.GetComponent("ShockingEffect"), "m_enabled", true);
+		UnityRuntimeServices.Invoke(m_zapper.GetComponent("ShockingEffect"), "StopAllCoroutines", new object[0], typeof(MonoBehaviour));
 		UnityRuntimeServices.Invoke(m_zapper.GetComponent("ShockingEffect"), "Start", new object[0], typeof(MonoBehaviour));
 		
 		// Each joint only reacts if it isn't locked and its state actually changes, since

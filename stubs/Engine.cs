@@ -15,15 +15,20 @@ namespace UnityEngine {
 		static List<Coroutine> coroutines = new List<Coroutine>();
 
 		class Coroutine {
+			public MonoBehaviour owner;
 			public IEnumerator routine;
 			public float resumeAt;
 			public int frame;
 		}
 
-		internal static void StartCoroutine(IEnumerator routine){
-			var coroutine = new Coroutine { routine = routine };
+		internal static void StartCoroutine(MonoBehaviour owner, IEnumerator routine){
+			var coroutine = new Coroutine { owner = owner, routine = routine };
 			coroutines.Add(coroutine);
 			Resume(coroutine);
+		}
+
+		internal static void StopCoroutines(MonoBehaviour owner){
+			coroutines.RemoveAll(coroutine => coroutine.owner == owner);
 		}
 
 		// Runs to the next yield; a wait holds it for that much level time, anything else for a frame.

@@ -85,7 +85,11 @@ namespace UnityEngine {
 		internal bool started;
 
 		public void StartCoroutine(IEnumerator routine){
-			Engine.StartCoroutine(routine);
+			Engine.StartCoroutine(this, routine);
+		}
+
+		public void StopAllCoroutines(){
+			Engine.StopCoroutines(this);
 		}
 
 		public void StartCoroutine(string methodName){
