@@ -18,6 +18,7 @@ public class stopUser : MonoBehaviour{
 		
 	public void OnActivated (){
 		open = true;
+		StopAllCoroutines();
 		StartCoroutine("playSound");
 		RuntimeServices.SetProperty(user.GetComponent("FPSWalker"), "enabled", false);
 		}
