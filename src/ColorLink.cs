@@ -18,8 +18,7 @@ public class ColorLink : MonoBehaviour{
 	}
 	
 	public void OnActivated (){
-		var link = this;
-		link.Recolor();
+		Recolor();
 	}
 	public void OnDeactivated (){
 		Recolor();

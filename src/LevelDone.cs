@@ -22,7 +22,6 @@ public class LevelDone : MonoBehaviour{
 	/// </summary>
 	public void Update(){
 		object levelTimer;
-		var done = this;
 		if (((fatPlatform.position.x-2)<fatGuy.position.x) && ((fatPlatform.position.x+2)>fatGuy.position.x) && ((fatPlatform.position.y-2)<fatGuy.position.y) && ((fatPlatform.position.y+2)>fatGuy.position.y) && ((fatPlatform.position.z-2)<fatGuy.position.z) && ((fatPlatform.position.z+2)>fatGuy.position.z)) {
 		if (((thinPlatform.position.x-2)<thinGuy.position.x) && ((thinPlatform.position.x+2)>thinGuy.position.x) && ((thinPlatform.position.y-1)<thinGuy.position.y) && ((thinPlatform.position.y+3)>thinGuy.position.y) && ((thinPlatform.position.z-2)<thinGuy.position.z) && ((thinPlatform.position.z+2)>thinGuy.position.z)) {
 			if ((win == false)){
@@ -48,7 +47,7 @@ public class LevelDone : MonoBehaviour{
 			// win stops the medal and timer being set again, but load is started anew every frame
 			// both stay on their platforms.
 			win = true;
-			done.StartCoroutine_Auto(done.load());
+			StartCoroutine_Auto(load());
 			}
 		}
 		}

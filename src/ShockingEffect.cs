@@ -8,9 +8,7 @@ public class ShockingEffect : MonoBehaviour {
 	public bool m_enabled = false;
 	
 	public void Start () {
-		var effect = this;
-		StartCoroutine(effect.Shocker());
-		return;
+		StartCoroutine(Shocker());
 	}
 	
 	/// <summary>
