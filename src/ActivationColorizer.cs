@@ -16,7 +16,7 @@ public class ActivationColorizer : MonoBehaviour{
 	// Use this for initialization
 	public virtual void Start(){
 		// Set the button color when the level starts
-		if(Boo.Lang.Runtime.RuntimeServices.ToBool((object)(RuntimeServices.Invoke((object)GetComponent("Activatable"), "isActivated", new object[0])))){
+		if(RuntimeServices.ToBool(RuntimeServices.Invoke(GetComponent("Activatable"), "isActivated", new object[0]))){
 			renderer.material.SetColor("_Color", m_colorOn);
 		}else{
 			renderer.material.SetColor("_Color", m_colorOff);

@@ -23,7 +23,7 @@ public class ActivationToggle2 : MonoBehaviour{
 		if(fatDistance < m_reach || thinDistance < m_reach)
 		{
 			// Writes back the inverse of the current state, so each qualifying click toggles once.
-			UnityRuntimeServices.Invoke((object)GetComponent("Activatable"), "setActivated", new object[]{!Boo.Lang.Runtime.RuntimeServices.ToBool((object)(RuntimeServices.Invoke((object)GetComponent("Activatable"), "isActivated", new object[0])))}, typeof(MonoBehaviour));
+			UnityRuntimeServices.Invoke(GetComponent("Activatable"), "setActivated", new object[]{!RuntimeServices.ToBool(RuntimeServices.Invoke(GetComponent("Activatable"), "isActivated", new object[0]))}, typeof(MonoBehaviour));
 		}
 	}
 	

@@ -17,27 +17,25 @@ public class CrosshairClicker : MonoBehaviour{
 		
 			// If crosshair is enabled, use the crosshairs position, otherwise, use the mouse position
 			RaycastHit hit = default(RaycastHit);
-			// Holds the raycast hit result as an object so the runtime can convert it to a bool
-			// below.
-			object TempObject = null;
+			bool hasHit;
 
 			if (m_useCrosshair)
 			{
 				// Crosshair mode casts straight ahead from this object's own transform, up to 1000
 				// units; the mouse branch needs a camera component on the same object.
-				TempObject = Physics.Raycast(transform.position, transform.forward, out hit, 1000);
+				hasHit = Physics.Raycast(transform.position, transform.forward, out hit, 1000);
 			}
 			else
 			{
-				TempObject = Physics.Raycast(camera.ScreenPointToRay(Input.mousePosition), out hit, 1000);
+				hasHit = Physics.Raycast(camera.ScreenPointToRay(Input.mousePosition), out hit, 1000);
 			}
 
 			// Call "OnClick" on the object the user clicked on (if it exists)
-			if (Boo.Lang.Runtime.RuntimeServices.ToBool(TempObject))
+			if (hasHit)
 			{
 				// DontRequireReceiver lets clicks on colliders without an OnClick handler pass
 				// silently.
-				UnityRuntimeServices.Invoke(((object)hit.collider), "SendMessage", new object[]{"OnClick", null, SendMessageOptions.DontRequireReceiver}, typeof(MonoBehaviour));
+				UnityRuntimeServices.Invoke(hit.collider, "SendMessage", new object[]{"OnClick", null, SendMessageOptions.DontRequireReceiver}, typeof(MonoBehaviour));
 			}
 		} 
 	}
