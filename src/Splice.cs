@@ -9,20 +9,17 @@ public class Splice : MonoBehaviour{
 	/// Powered pose: joint at 0 degrees and zap light moved to world x -3.35, z 1.58.
 	/// </summary>
 	public void OnActivated (){
-		int angle = 0;
-		var scale = m_joint.transform.eulerAngles;
-		scale.x = angle;
-		m_joint.transform.eulerAngles = scale;
+		var angles = m_joint.transform.eulerAngles;
+		angles.x = 0;
+		m_joint.transform.eulerAngles = angles;
 		
-		float aX = 3.35f * -1;
-		var scaleX = m_zapLight.transform.position;
-		aX = scaleX.x = aX;
-		m_zapLight.transform.position = scaleX;
+		var position = m_zapLight.transform.position;
+		position.x = -3.35f;
+		m_zapLight.transform.position = position;
 		
-		float aZ = 1.58f;
-		var scaleZ = m_zapLight.transform.position;
-		aZ = scaleZ.z = aZ;
-		m_zapLight.transform.position = scaleZ;
+		position = m_zapLight.transform.position;
+		position.z = 1.58f;
+		m_zapLight.transform.position = position;
 	}	
 	
 	/// <summary>
@@ -30,20 +27,17 @@ public class Splice : MonoBehaviour{
 	/// world positions, so moving the prefab leaves the light behind.
 	/// </summary>
 	public void OnDeactivated (){
-		int angle = 290;
-		var scale = m_joint.transform.eulerAngles;
-		scale.x = angle;
-		m_joint.transform.eulerAngles = scale;
+		var angles = m_joint.transform.eulerAngles;
+		angles.x = 290;
+		m_joint.transform.eulerAngles = angles;
 		
-		float aX = 6.32f * -1;
-		var scaleX = m_zapLight.transform.position;
-		aX = scaleX.x = aX;
-		m_zapLight.transform.position = scaleX;
+		var position = m_zapLight.transform.position;
+		position.x = -6.32f;
+		m_zapLight.transform.position = position;
 		
-		float aZ = 4.3f;
-		var scaleZ = m_zapLight.transform.position;
-		aZ = scaleZ.z = aZ;
-		m_zapLight.transform.position = scaleZ;
+		position = m_zapLight.transform.position;
+		position.z = 4.3f;
+		m_zapLight.transform.position = position;
 	}
 	
 	public void Main (){
